@@ -1,0 +1,6 @@
+/// <summary>
+/// A type with no members, used only as a marker.
+/// </summary>
+internal class EmptyMarker
+{
+}
