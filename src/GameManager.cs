@@ -100,7 +100,7 @@ public class GameManager : MonoBehaviour {
 			Application.LoadLevel(0);
 		} else if (name == "Next") {
 			Time.timeScale = 1;
-			LevelSelection.current_level++;
+			UHInfiniteLevelSelector.currentlevelvalue++;
 			Application.LoadLevel(Application.loadedLevel - 2);
 		} else if (name == "WatchVideo") {
 			if (is_loaded) {
@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour {
 			if (!is_loaded) {
 				index = 2;
 			}
-		} else if (index == 3 && LevelSelection.current_level == PlayerPrefs.GetInt ("LevelNumber")) {
+		} else if (index == 3 && UHInfiniteLevelSelector.currentlevelvalue == PlayerPrefs.GetInt ("LevelNumber")) {
 			PlayerPrefs.SetInt ("LevelNumber", PlayerPrefs.GetInt ("LevelNumber") + 1);
 		}
 

@@ -45,18 +45,18 @@ public class MyLevelSelection : MonoBehaviour {
         }
 
         levels_images[val].GetComponent<LevelDetail>().MoveToHigher(val);
-        if(level_no==19)
+        if(val==19)
         {
             levels_images[0].GetComponent<LevelDetail>().MoveToHigher(0);
             levels_images[18].GetComponent<LevelDetail>().MoveToHigher(18);
         }
-        else if(level_no==0)
+        else if(val==0)
         {
             levels_images[19].GetComponent<LevelDetail>().MoveToHigher(19);
             levels_images[1].GetComponent<LevelDetail>().MoveToHigher(1);
         }else{
-            // Neighbours are indexed from val without wrapping, so only level_no 0 and 19 are
-            // handled at the ends.
+            // Neighbours are indexed from val; the end cards 0 and 19 take their neighbours
+            // across the wrap above.
             levels_images[val + 1].GetComponent<LevelDetail>().MoveToHigher(val);
             levels_images[val - 1].GetComponent<LevelDetail>().MoveToHigher(val);
         }
