@@ -24,7 +24,7 @@ public static class Host
 		Application.identifier = "com.example.robotcar";
 		Application.companyName = "ExampleGames";
 		Engine.scenes.Clear();
-		Engine.scenes.AddRange(new Action[] { Scenes.MainMenu, Scenes.RobotShop, Scenes.LevelSelection, Scenes.Objective });
+		Engine.scenes.AddRange(new Action[] { Scenes.MainMenu, Scenes.RobotShop, Scenes.LevelSelection, Scenes.Objective, Scenes.Gameplay });
 		Engine.quit = false;
 		Engine.LoadScene(0);
 		Engine.Step();
@@ -148,6 +148,10 @@ public static class Host
 		if (!(o.transform is RectTransform) && forward.z < 0.9999f)
 		{
 			sb.Append(" facing ").Append(Math.Round(Math.Atan2(forward.x, forward.z) * 180 / Math.PI)).Append('°');
+		}
+		if (o.transform.localScale.x != 1)
+		{
+			sb.Append(" scale ").Append(o.transform.localScale);
 		}
 		if (o.tag != "Untagged")
 		{

@@ -229,7 +229,7 @@ public class Game_Manager : MonoBehaviour {
 			joystick.GetComponent<SimpleJoystick>().OnPointerUp (eventData);
 			joystick.transform.GetChild (1).GetComponent<RectTransform>().anchoredPosition = new Vector2 (-25.00005f, -28.49999f);
 			Transformbtn.SetActive (false);
-			Animatedrobot.SetActive (true);
+			chnageRoboState (2);
 			robot.SetActive(false);
 			robocontrols.SetActive (false);
 			Debug.Log ("11111111111");
@@ -246,7 +246,7 @@ public class Game_Manager : MonoBehaviour {
 			joystick.GetComponent<SimpleJoystick>().OnPointerUp (eventData);
 			joystick.transform.GetChild (1).GetComponent<RectTransform>().anchoredPosition = new Vector2 (-25.00005f, -28.49999f);
 			Transformbtn.SetActive (false);
-			Animatedrobot.SetActive (true);
+			chnageRoboState (2);
 			car.SetActive(false);
 			carcontrols.SetActive (false);
 			anim.SetBool ("isrobot", false);
@@ -270,7 +270,7 @@ public class Game_Manager : MonoBehaviour {
 		fadeobj.SetActive (true);
 		// The fade covers the swap for 1 s, then waiteforFade hides it.
 		Invoke ("waiteforFade", 1f);
-		car.SetActive(true);
+		chnageRoboState (0);
 
 	}
 	public void waited1()
@@ -283,7 +283,7 @@ public class Game_Manager : MonoBehaviour {
 		sm.SmoothFollowtarget (robot.transform.GetChild (2),1.22f, 3.05f, 3f,2);
 		fadeobj.SetActive (true);
 		Invoke ("waiteforFade", 1f);
-		robot.SetActive(true);
+		chnageRoboState (1);
 
 	}
 
@@ -301,7 +301,7 @@ public class Game_Manager : MonoBehaviour {
 	{
 		ad.PlayOneShot (transformsound);
 		robot.SetActive (false);
-		Animatedrobot.SetActive (true);
+		chnageRoboState (2);
 		anim.SetBool("isrobot1",true);
 		car.SetActive(false);
 		carcontrols.SetActive (false);
@@ -319,7 +319,7 @@ public class Game_Manager : MonoBehaviour {
 		fadeobj.SetActive (true);
 		anim.SetBool("isrobot1",false);
 		Invoke ("waiteforFaded", 1f);
-		robot.SetActive(true);
+		chnageRoboState (1);
 	}
 
 	public void waiteforFaded()

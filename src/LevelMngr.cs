@@ -34,6 +34,7 @@ public class LevelMngr : MonoBehaviour
 		// Static, so it outlives a scene reload; reset here so kills from an earlier level don't
 		// count.
 		LevelMngr.die_enemy = 0;
+		LevelMngr.Destroying_building = 0;
 		UnityEngine.Debug.Log("helo i am the level......." + UHInfiniteLevelSelector.currentlevelvalue);
 		// Robot 1 to 4 gives 0, 3, 5 or 10 missiles; any other value leaves the previous static
 		// count.

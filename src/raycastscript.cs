@@ -146,6 +146,7 @@ public class raycastscript : MonoBehaviour
 			DestroyBuild.transform.GetChild(1).GetChild(i).GetComponent<Rigidbody>().isKinematic = false;
 		}
         Ismissilecountcomplete = true;
+        LevelMngr.Destroying_building++;
 	}
 	public void BulletFailed()
 	{

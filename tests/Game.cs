@@ -21,6 +21,14 @@ public static class Game
 		UHInfiniteLevelSelector.currentlevelvalue = level;
 		HZIncentivizedAd.SetAvailableForTest(false);
 		Time.timeScale = 1;
+		// The game's static state as a fresh launch has it.
+		GPButtonsMang.confirmation = GPButtonsMang.isfired = GPButtonsMang.ismissiled = GPButtonsMang.ismissiled1 = GPButtonsMang.isdownfire = false;
+		raycastscript.Bulletshot = raycastscript.MissileHitcount = 0;
+		raycastscript.islocked = raycastscript.fired = raycastscript.isbulletfired = false;
+		raycastscript.isMissilefired = EnemyTranformation.isrobot = true;
+		CarRayCastscript.Bulletshot1 = LevelMngr.totalbuildingdestroy = GameManager.input_choice = 0;
+		CarRayCastscript.isbulletcountcompleted = false;
+		new CnControls.SimpleJoystick().OnPointerUp(null);
 		Engine.errors.Clear();
 		Host.Start();
 		if (scene != 0)
@@ -59,6 +67,19 @@ public static class Game
 		}
 		Assert.Empty(Engine.errors);
 		return output.ToString();
+	}
+
+	/// <summary>
+	/// Starts a level of the gameplay scene with a robot, as the objective scene's OK does.
+	/// </summary>
+	public static void Play(int level, int robot = 1)
+	{
+		Fresh(4, robot, level - 1);
+	}
+
+	public static Vector3 At(string name)
+	{
+		return Find(name).transform.position;
 	}
 
 	public static GameObject Find(string name)

@@ -16,6 +16,16 @@ public class bl_MiniMap : MonoBehaviour
 {
 	public GameObject m_Target;
 	public readonly List<bl_MMItemInfo> items = new List<bl_MMItemInfo>();
+	GameObject shown;
+
+	void Update()
+	{
+		if (m_Target != shown)
+		{
+			shown = m_Target;
+			Debug.Log("MiniMap: target " + (shown ? shown.name : "none"));
+		}
+	}
 
 	public void CreateNewItem(bl_MMItemInfo item)
 	{
