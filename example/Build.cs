@@ -26,6 +26,7 @@ public static class Build
 			go.transform.SetParent(parent.transform);
 		}
 		go.transform.localPosition = new Vector3(x, y, z);
+		go.transform.localRotation = Quaternion.identity;
 		go.SetActive(active);
 		return go;
 	}

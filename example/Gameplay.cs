@@ -173,7 +173,7 @@ public static partial class Scenes
 		}
 
 		// The building of levels 5, 10, 15 and 20: child 1 holds its pieces.
-		var building = rs.DestroyBuild = Obj("DestroyBuild", null, 0, 0, 16);
+		var building = rs.DestroyBuild = Obj("DestroyBuild", null, 0, 0, 15);
 		building.tag = "DestroyBuild";
 		Box(building, 8, 10, 2);
 		Obj("Base", building);
@@ -308,7 +308,7 @@ public static partial class Scenes
 		foreach (var body in gm.robos.Concat(gm.roboCars).Append(gm.Drwaocar))
 		{
 			var health = Add<PlayerHealthManager>(body);
-			health.Totalhits = 20;
+			health.Totalhits = 10;
 			health.G_m = gm;
 			health.powerfillbar = gm.powerbarimage;
 			health.Anim = body.GetComponent<Animator>();
