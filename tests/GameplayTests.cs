@@ -247,13 +247,11 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G1_SoundOffTurnsTheCarsAudioOff()
+	public void G1_SoundOffInTheMenuTurnsTheCarsAudioOff()
 	{
 		Fresh();
-		Do("press soundbtnclick");
-		Play(1);
-		PlayerPrefs.SetInt("Sound", 1);
-		Load(4);
+		Do("press soundbtnclick", "press Playbtnclick", "press Nextbtn", "press Nextbutton", "press Okbtn");
+		Assert.Equal(4, Application.loadedLevel);
 		Assert.False(Find("Drwaocar").GetComponent<BRIDAVEX.VehicleAudio>().enabled);
 		Assert.True(Find("Main Camera").GetComponent<AudioSource>().mute);
 	}

@@ -194,8 +194,10 @@ public class MenuTests
 	{
 		Fresh(3);
 		Assert.Equal(Scenes.Objectives[0], Text("ObjectiveText"));
+		var loading = Find("Loading").GetComponent<UnityEngine.UI.Image>();
 		Do("press Okbtn");
-		Assert.True(Find("Loading") == null || Find("Loading").GetComponent<UnityEngine.UI.Image>().enabled);
+		Assert.True(loading.enabled);
+		Assert.Equal(4, Application.loadedLevel);
 		Fresh(3, 1, 5);
 		Assert.Equal(Scenes.Upgrades[0], Text("ObjectiveText"));
 		Assert.True(Shown("InstructionImage") && !Shown("Okbtn"));

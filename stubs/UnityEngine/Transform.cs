@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public Vector3 position
 		{
