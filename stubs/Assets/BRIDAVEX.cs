@@ -9,11 +9,11 @@ namespace BRIDAVEX
 		public float steerInput;
 		public float throttleInput;
 		public float brakeInput;
-		public float acceleration = 8f;
-		public float maxSpeed = 20f;
-		public float brakeForce = 20f;
-		public float turnRate = 60f;
-		public float speed;
+		float acceleration = 8f;
+		float maxSpeed = 20f;
+		float brakeForce = 20f;
+		float turnRate = 60f;
+		float speed;
 
 		/// <summary>
 		/// Speeds up by throttle, slows by brake, and turns by steer while it moves.

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Steering : MonoBehaviour
 {
-	public float maximumSteeringAngle = 200f;
+	float maximumSteeringAngle = 200f;
 	public float wheelAngle;
 
 	public float GetClampedValue()
