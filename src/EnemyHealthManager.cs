@@ -42,8 +42,7 @@ public class EnemyHealthManager : MonoBehaviour
             if (scale >= 0)
             {
                 scale -= fillratevalue;
-                // The y and z values come from this object's own scale, not from the bar's scale.
-                BarBase.transform.localScale = new Vector3(scale, transform.localScale.y, transform.localScale.z);
+                BarBase.transform.localScale = new Vector3(scale, BarBase.transform.localScale.y, BarBase.transform.localScale.z);
             }
 
             Debug.Log("Enemy Health is" + Totalhealth);

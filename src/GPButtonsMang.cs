@@ -5,8 +5,8 @@ using UnityStandardAssets.Utility;
 
 /// <summary>
 /// Gameplay button handler for the selected robot: fire, missile, crouch, jump, pause and scene
-/// navigation. The static flags are shared between instances and survive scene reloads, so a flag
-/// left true blocks firing on the next level.
+/// navigation. The static flags are shared between instances and survive scene reloads, so Start
+/// clears them for each level.
 /// </summary>
 public class GPButtonsMang : MonoBehaviour {
 
@@ -39,6 +39,8 @@ public class GPButtonsMang : MonoBehaviour {
 
 	}
 	void Start () {
+		// A timer cut off by the last scene load would leave these true and block firing.
+		isfired = ismissiled = ismissiled1 = isdownfire = false;
 		// On the first level (currentlevelvalue 0) animator and robot stay as assigned in the
 		// Inspector; only later levels take them from the selected robot.
 		if(UHInfiniteLevelSelector.currentlevelvalue+1 != 1)
@@ -61,7 +63,7 @@ public class GPButtonsMang : MonoBehaviour {
 	}
 	/// <summary>
 	/// Fire is ignored while either missile is in flight. Standing and crouched use different
-	/// animator bools, so release must clear the same one.
+	/// animator bools, so release must clear the same one, whenever the press set it.
 	/// </summary>
 	public void FirebuttonDown ()
 	{
@@ -94,7 +96,7 @@ public class GPButtonsMang : MonoBehaviour {
 		raycastscript.isbulletfired = true;
 		if (!issecondrebot) {
 			if (!isdown_yes) {
-				if (!ismissiled && !ismissiled1) {
+				if (isfired) {
 					animator.SetBool ("isfire", false);
 					// Clears isfired and raycastscript.fired 0.1 s after release so the shot is
 					// still seen for a few frames.
@@ -102,7 +104,7 @@ public class GPButtonsMang : MonoBehaviour {
 				}
 		
 			
-			} else if (!ismissiled && !ismissiled1) {
+			} else if (isfired) {
 				animator.SetBool ("Isdownfire", false);
 				Invoke ("wait", 0.1f);
 			}
@@ -122,14 +124,13 @@ public class GPButtonsMang : MonoBehaviour {
 		raycastscript.fired = false;
 	}
 	/// <summary>
-	/// The button is hidden even when a missile is refused, and is shown again only by
-	/// waitformissile1.
+	/// The button is hidden while a missile flies, and is shown again by waitformissile1.
 	/// </summary>
 	public void Missilebuttondown()
 	{
-		MissileBtn.SetActive (false);
 		// One missile at a time, and never while a crouch or stand transition is running.
 		if (!ismissiled && !ismissiled1 && !isdownfire) {
+			MissileBtn.SetActive (false);
 			ad.PlayOneShot (Btnclickedsound);
 			animator.SetBool ("IsMissiled", true);
 			Debug.Log ("Is Missiled" + animator.GetBool ("IsMissiled"));
@@ -174,9 +175,7 @@ public class GPButtonsMang : MonoBehaviour {
 	}
 	public void waitformissile2()
 	{
-		// Leaves isMissiled2 true after the cooldown, unlike WaitforMissile, which ends with it
-		// false.
-		animator.SetBool ("isMissiled2", true);
+		animator.SetBool ("isMissiled2", false);
 		 anim.SetBool ("missileshot", false);
 			ismissiled1 = false;
 	}

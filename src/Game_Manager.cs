@@ -190,8 +190,8 @@ public class Game_Manager : MonoBehaviour {
 				} 
 
 				if (doubleCash) {
-					// Doubles the whole stored balance, not only the last level's reward.
-					PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") * 2);
+					// Pays the level's reward once more, which doubles what the level gave.
+					PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + levelRewardCash [UHInfiniteLevelSelector.currentlevelvalue]);
 					doubleCash = false;
 				}
 			}

@@ -40,8 +40,7 @@ public class LevelDetail : MonoBehaviour {
         }
         else if (GetComponent<RectTransform>().localPosition.x == 0.0f)
         {
-            // Goes to 270, not 271, so a card moved here matches no branch on its next move.
-            GetComponent<RectTransform>().localPosition = new Vector3(270.0f, 0, 0);
+            GetComponent<RectTransform>().localPosition = new Vector3(271.0f, 0, 0);
         }
         else if (GetComponent<RectTransform>().localPosition.x == 271.0f)
         {

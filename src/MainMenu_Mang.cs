@@ -48,6 +48,9 @@ public class MainMenu_Mang : MonoBehaviour
 				this.soundAudioSource.GetComponent<AudioSource>().enabled = false;
 			}
 		}
+		// The toggles start from the stored choice (1 is off).
+		this.isMusicOn = PlayerPrefs.GetInt("Music") == 1;
+		this.isSoundOn = PlayerPrefs.GetInt("Sound") == 1;
 		// Loaded in Awake so Start can show the same interstitial.
 		MoPubAds.loadAd(MoPubAds._interstitialOnStartId);
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
@@ -194,8 +197,7 @@ public class MainMenu_Mang : MonoBehaviour
 	}
 	public void musicbtnclick()
 	{
-		// isMusicOn true means muted, as it writes Music 1. It is not loaded from prefs, so the
-		// first click follows its Inspector value.
+		// isMusicOn true means muted, as it writes Music 1; Awake loads it from prefs.
 		if (!this.isMusicOn)
 		{
 			this.isMusicOn = true;

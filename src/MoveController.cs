@@ -28,8 +28,8 @@ public class MoveController : MonoBehaviour {
 		}
 		// Constant downward push every frame so the controller stays grounded.
 		ch.Move (new Vector3 (0, -0.5f, 0));
-		// Both axes must be non-zero; pure forward or pure turning input skips this block.
-		if (CnInputManager.GetAxis ("Vertical") != 0 && CnInputManager.GetAxis ("Horizontal") != 0){
+		// Either axis walks or turns the robot.
+		if (CnInputManager.GetAxis ("Vertical") != 0 || CnInputManager.GetAxis ("Horizontal") != 0){
 
 			if (PlayerPrefs.GetInt ("Sound") == 1) {
 				ad.mute = true;

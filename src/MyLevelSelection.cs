@@ -35,7 +35,7 @@ public class MyLevelSelection : MonoBehaviour {
     public void rotateImagesToHigher(int val)
     {
 
-        // Wraps the index over 20 levels: 20 becomes 0, -1 becomes 19.
+        // Wraps the index over 20 levels: 20 becomes 0, -1 becomes 19; level_no wraps with it.
         if(val>19)
         {
             val = 0;
@@ -43,6 +43,7 @@ public class MyLevelSelection : MonoBehaviour {
         {
             val = 19;
         }
+        level_no = val;
 
         levels_images[val].GetComponent<LevelDetail>().MoveToHigher(val);
         if(val==19)

@@ -16,8 +16,8 @@ public class Objective_Manager : MonoBehaviour {
 			if (UHInfiniteLevelSelector.currentlevelvalue + 1 == 5 || UHInfiniteLevelSelector.currentlevelvalue + 1 == 10 || UHInfiniteLevelSelector.currentlevelvalue + 1 == 15) {
 				InstructionDialog.SetActive(true);
 				Objectivetext.text = InstructionText [0];
-				// The game stays frozen until okbtnclicked restores timeScale or a new scene
-				// loads.
+				// The game stays frozen until okbtnclicked or Upgratebtnclicked restores
+				// timeScale.
 				Time.timeScale = 0;
 			}
 		} 
@@ -44,6 +44,7 @@ public class Objective_Manager : MonoBehaviour {
 	}
 	public void Upgratebtnclicked()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel(1);
 
 	}

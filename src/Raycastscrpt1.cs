@@ -22,11 +22,11 @@ public class Raycastscrpt1 : MonoBehaviour {
 			isFire = false;
 			Vector3 fwd = transform.TransformDirection(Vector3.forward);
 			RaycastHit hit;
+			// The spark is turned on by the timer and off by the next cast, so it lasts about one
+			// frame.
+			Spark.SetActive (false);
 			if (Physics.Raycast(transform.position, fwd,out hit, 13) )
 			{
-				// The spark is turned on by the timer and off by the next cast, so it lasts about
-				// one frame.
-				Spark.SetActive (false);
 				Debug.Log ("There is something in front of the object!"+hit.transform.gameObject.name);
 				if (hit.transform.gameObject.tag == "Robot" || hit.transform.gameObject.tag=="Car") {
 					israycasthit = true;

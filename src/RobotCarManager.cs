@@ -82,11 +82,11 @@ public class RobotCarManager : MonoBehaviour {
 	public void shootbtnclicked ()
 	{
 		adSource.PlayOneShot (shotSound);//firer sound
-		Debug.Log ("child name" + cars [PlayerPrefs.GetInt ("Robot") - 1].transform.GetChild (8));
+		Debug.Log ("child name" + vc.transform.GetChild (8));
 
-		// Child 8 of the chosen car must carry CarRayCastscript. It is looked up again on every
+		// Child 8 of the driven car must carry CarRayCastscript. It is looked up again on every
 		// shot.
-		car_scrpt = cars [PlayerPrefs.GetInt ("Robot") - 1].transform.GetChild (8).GetComponent<CarRayCastscript> ();
+		car_scrpt = vc.transform.GetChild (8).GetComponent<CarRayCastscript> ();
 
 		car_scrpt.raycast ();
 	}

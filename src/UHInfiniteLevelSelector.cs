@@ -94,8 +94,8 @@ public class UHInfiniteLevelSelector : MonoBehaviour {
 
 		// The slots are refilled from two levels before the reached one. For example, level 5
 		// fills levels 3 to 7, and 6 and 7 get locked sprites. Past the last sprite, filling wraps
-		// to 0.
-		int imageObjectIndex = level-2;
+		// to 0, and before the first one to the last.
+		int imageObjectIndex = actualIndexForValue(level-2);
 
 
 
@@ -246,11 +246,11 @@ public class UHInfiniteLevelSelector : MonoBehaviour {
 	}
 
 	public void resetImageObjectPositions(int direction){
-		int startingPosition = -600;
+		int startingPosition = -2 * ((int)imageWidth + (int)spacing);
 		for(int i=0; i < imageObjects.Count;i++){
 
-			// Each slot sits at x = -600 + (imageWidth+spacing)·i, truncated to int. The defaults
-			// give -600, -490, -380 and so on.
+			// Each slot sits at x = (imageWidth+spacing)·(i-2), truncated to int, so the middle slot
+			// is at 0. The defaults give -220, -110, 0 and so on.
 			int newPositionX = startingPosition + ((int)imageWidth + (int)spacing) * i;
 			imageObjects[i].transform.localPosition = new Vector3(newPositionX,imageObjects[i].transform.localPosition.y,imageObjects[i].transform.localPosition.z);
 		}

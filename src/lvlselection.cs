@@ -26,7 +26,7 @@ public class lvlselection : MonoBehaviour {
 			// local x.
 			images[i].transform.Translate (new Vector3 (this.transform.localPosition.x - 115, 0, 0)); 	
 			// A slot past -628.0142 wraps to 620 and takes allsprite[spritenumber]. spritenumber
-			// rises once per press, starting at 3.
+			// rises once per press, starting at 3, and wraps past the last sprite.
 			if (images [i].GetComponent<RectTransform> ().localPosition.x <= -628.0142) 
 			{
 				images[i].GetComponent<RectTransform>().localPosition=new Vector3(620,0,0);
@@ -37,7 +37,7 @@ public class lvlselection : MonoBehaviour {
 				}
 			}
 		}
-		spritenumber++;
+		spritenumber = (spritenumber + 1) % allsprite.Length;
 	}
 
 	public void backbtnpress()
@@ -46,7 +46,7 @@ public class lvlselection : MonoBehaviour {
 		{			
 			images[i].transform.Translate (new Vector3 (this.transform.localPosition.x +10.5f, 0, 0)); 	
 			// A slot past 933.6942 wraps to -607 and takes allsprite[spritenumber1], which counts
-			// down from 17.
+			// down from 17 and wraps below 0.
 			if (images [i].GetComponent<RectTransform> ().localPosition.x >= 933.6942) 
 			{
 				images[i].GetComponent<RectTransform>().localPosition=new Vector3(-607,0,0);
@@ -55,6 +55,6 @@ public class lvlselection : MonoBehaviour {
 			}
 
 		}
-		spritenumber1--;
+		spritenumber1 = (spritenumber1 + allsprite.Length - 1) % allsprite.Length;
 	}
 }

@@ -26,8 +26,13 @@ public class FightTests
 		Assert.InRange(walked.magnitude, 0.4f, 0.6f);
 		Assert.True(walked.x > 0.05f);
 		Assert.False(Find("Robot1").GetComponent<AudioSource>().mute);
-		Do("stick 0.01 1", "wait 1");
+		Do("stick 0 1", "wait 1");
 		Assert.InRange((At("Robot1") - walked).magnitude, 2.8f, 3.2f);
+		var ran = At("Robot1");
+		var facing = Find("Robot1").transform.rotation;
+		Do("stick 1 0", "wait 0.5");
+		Assert.Equal(ran, At("Robot1"));
+		Assert.NotEqual(facing, Find("Robot1").transform.rotation);
 		Do("stick 0 0", "wait 0.5");
 		var stands = At("Robot1");
 		Do("wait 0.5");
@@ -135,14 +140,18 @@ public class FightTests
 	public void G7_SecondMissileRunsItsOwnCycle()
 	{
 		Play(3, 3);
-		Do("press Missile2buttondown");
+		Do("hold fire", "press Missile2buttondown");
 		Assert.True(GPButtonsMang.ismissiled1);
 		Do("wait 0.1");
 		Assert.True(Find("Crosshair").GetComponent<Animator>().GetBool("missileshot"));
-		Do("hold fire");
-		Assert.False(GPButtonsMang.isfired);
-		Do("release fire", "wait 2");
-		Assert.False(GPButtonsMang.ismissiled1);
+		Do("release fire", "wait 0.2", "hold fire");
+		Assert.False(GPButtonsMang.isfired || Find("Robot3").GetComponent<Animator>().GetBool("isfire"));
+		Do("release fire", "press Missilebuttondown");
+		Assert.True(Shown("Missilebuttondown"));
+		Do("wait 2");
+		Assert.False(GPButtonsMang.ismissiled1 || Find("Robot3").GetComponent<Animator>().GetBool("isMissiled2"));
+		Do("press Missile2buttondown", "press Pausebtnclick", "press Restartbtnclick", "press Okbtn", "hold fire");
+		Assert.True(GPButtonsMang.isfired);
 	}
 
 	[Fact]
@@ -252,9 +261,11 @@ public class FightTests
 		Assert.True(Shown("InstructionDialog"));
 		Assert.Equal(Scenes.Upgrades[0], Text("InstructionText"));
 		Assert.Equal(0f, Time.timeScale);
-		Do("press okbtnclicked");
-		Assert.Equal(1f, Time.timeScale);
 		Do("press Upgratebtnclicked");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
+		Play(5);
+		Do("press okbtnclicked");
+		Assert.Equal(1f, Time.timeScale);
 	}
 }

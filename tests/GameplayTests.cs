@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Heyzap;
 using UnityEngine;
 using UnityEngine.UI;
@@ -92,7 +93,7 @@ public class GameplayTests
 		Assert.Equal("10000", Text("RewardCash"));
 		Assert.Equal(10000, PlayerPrefs.GetInt("Cash"));
 		Load(2);
-		Assert.Equal("level 2", Sprite("Slot4"));
+		Assert.Equal(new[] { "level 20 locked", "level 1", "level 2", "level 3 locked" }, new[] { 1, 2, 3, 4 }.Select(i => Sprite("Slot" + i)));
 	}
 
 	[Fact]
@@ -143,6 +144,7 @@ public class GameplayTests
 	{
 		Play(1);
 		PersistentData.reachedLevel = 3;
+		PlayerPrefs.SetInt("Cash", 5000);
 		Do("hold race", "wait 2", "release race");
 		Assert.Equal(3, PersistentData.reachedLevel);
 		Assert.False(Shown("Rateus_Dialog"));
@@ -152,7 +154,7 @@ public class GameplayTests
 		Assert.False(Shown("videoNotAvail"));
 		HZIncentivizedAd.SetAvailableForTest(true);
 		Do("press makeDoubleCash");
-		Assert.Equal(20000, PlayerPrefs.GetInt("Cash"));
+		Assert.Equal(25000, PlayerPrefs.GetInt("Cash"));
 	}
 
 	[Fact]

@@ -39,7 +39,7 @@ public class MenuTests
 			Assert.False(Find("SoundSource").GetComponent<AudioSource>().enabled);
 		}
 		Load(0);
-		Do("press musicbtnclick", "press musicbtnclick");
+		Do("press musicbtnclick");
 		Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 		Assert.True(Find("MusicSource").GetComponent<AudioSource>().enabled);
 	}
@@ -172,8 +172,9 @@ public class MenuTests
 		{
 			Do("press right");
 		}
+		Assert.Equal(new[] { -271f, 0f, 271f, -271f }, new[] { "1", "2", "3", "20" }.Select(n => Find(n).transform.localPosition.x));
 		Do("press left");
-		Assert.Equal(20, Find("Cards").GetComponent<MyLevelSelection>().level_no);
+		Assert.Equal(0, Find("Cards").GetComponent<MyLevelSelection>().level_no);
 	}
 
 	[Fact]
@@ -187,6 +188,10 @@ public class MenuTests
 		Assert.Equal("level 5", Sprite("Image1"));
 		Do("press backbtnpress");
 		Assert.Equal(630.5f, Find("Image1").transform.localPosition.x);
+		for (int i = 0; i < 70; i++)
+		{
+			Do(i < 20 ? "press nextbtnpress" : "press backbtnpress");
+		}
 	}
 
 	[Fact]
