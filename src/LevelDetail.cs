@@ -27,7 +27,7 @@ public class LevelDetail : MonoBehaviour {
             GetComponent<RectTransform>().localPosition = new Vector3(-271.0f, 0, 0);
         }else if (GetComponent<RectTransform>().localPosition.x == 271.0f)
         {
-            GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+            GetComponent<RectTransform>().localPosition = Vector3.zero;
         }
         level_pos = GetComponent<RectTransform>().localPosition.x;
     }
@@ -36,7 +36,7 @@ public class LevelDetail : MonoBehaviour {
     {
         if (GetComponent<RectTransform>().localPosition.x == -271.0f)
         {
-            GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+            GetComponent<RectTransform>().localPosition = Vector3.zero;
         }
         else if (GetComponent<RectTransform>().localPosition.x == 0.0f)
         {

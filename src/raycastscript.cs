@@ -199,7 +199,7 @@ public class raycastscript : MonoBehaviour
 			if (Physics.Raycast(transform.position, direction,out hit, 15)  && fired )
 			{
 					
-				GameObject hitparticles = (GameObject)Instantiate (flareparticle, hit.point, Quaternion.Euler (0f, 0f, 0f));
+				GameObject hitparticles = (GameObject)Instantiate (flareparticle, hit.point, Quaternion.identity);
 				fired = false;
 				Destroy (hitparticles, 0.3f);
 				
