@@ -252,15 +252,7 @@ public class LevelMngr : MonoBehaviour
 		// Levels 1 and 2 get no completion check here.
 		if (UHInfiniteLevelSelector.currentlevelvalue + 1 != 1 && UHInfiniteLevelSelector.currentlevelvalue + 1 != 2 && GPButtonsMang.confirmation)
 		{
-			MonoBehaviour.print(string.Concat(new object[]
-			{
-				"TOTAL ENEMY ",
-				this.totalenemy,
-				"== Die Enemy: ",
-				LevelMngr.die_enemy,
-				", ISDead: ",
-				this.isdeath
-			}));
+			MonoBehaviour.print("TOTAL ENEMY " + this.totalenemy + "== Die Enemy: " + LevelMngr.die_enemy + ", ISDead: " + this.isdeath);
 			// Exact match: level 4 completes when die_enemy reaches 4. isdeath latches so
 			// taskcomplete runs once.
 			if (this.totalenemy == LevelMngr.die_enemy && !this.isdeath)
@@ -270,17 +262,7 @@ public class LevelMngr : MonoBehaviour
 				UnityEngine.Debug.Log("Helo level  taskcomplete");
 				UnityEngine.Debug.Log("current value is" + UHInfiniteLevelSelector.currentlevelvalue);
 			}
-			MonoBehaviour.print(string.Concat(new object[]
-			{
-				"Total Building Destroy  ",
-				LevelMngr.totalbuildingdestroy,
-				"== Destroying_building: ",
-				LevelMngr.Destroying_building,
-				", isdestroy: ",
-				this.isdestroy,
-				"Ismissilecountcomplete",
-				raycastscript.Ismissilecountcomplete
-			}));
+			MonoBehaviour.print("Total Building Destroy  " + LevelMngr.totalbuildingdestroy + "== Destroying_building: " + LevelMngr.Destroying_building + ", isdestroy: " + this.isdestroy + "Ismissilecountcomplete" + raycastscript.Ismissilecountcomplete);
 			// Also waits for raycastscript.Ismissilecountcomplete; isdestroy is set before the 1 s
 			// delay so the Invoke is scheduled once.
 			if (LevelMngr.totalbuildingdestroy == LevelMngr.Destroying_building && !this.isdestroy && raycastscript.Ismissilecountcomplete)
