@@ -18,7 +18,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G5_JoystickWalksRunsAndTurnsWithFootsteps()
+	public void JoystickWalksRunsAndTurnsWithFootsteps()
 	{
 		Play(3);
 		Do("stick 0.5 0.5", "wait 1");
@@ -45,7 +45,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G5_MoveitPullsTheAnimatedBodyToTheGround()
+	public void MoveitPullsTheAnimatedBodyToTheGround()
 	{
 		Play(3);
 		Do("jump", "press transformrobot_tocar");
@@ -53,7 +53,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G6_HeldFireShootsAndAnEnemyDiesOnTheHitAfterEmpty()
+	public void HeldFireShootsAndAnEnemyDiesOnTheHitAfterEmpty()
 	{
 		Play(3, 3);
 		Do("wait 2", "hold fire", "wait 1");
@@ -73,7 +73,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G6_CrouchedFireHitsAndTheSecondRobotSpinsItsArms()
+	public void CrouchedFireHitsAndTheSecondRobotSpinsItsArms()
 	{
 		Play(3, 3);
 		Do("wait 2", "press downfire", "hold fire", "wait 0.1");
@@ -88,7 +88,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G7_MissilesCountDownHideTheButtonAndHitFiveTimes()
+	public void MissilesCountDownHideTheButtonAndHitFiveTimes()
 	{
 		Play(3, 2);
 		Do("wait 2", "press Missilebuttondown");
@@ -105,7 +105,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G7_BuildingFallsAfterItsHitsThenTheBossWinsTheLevel()
+	public void BuildingFallsAfterItsHitsThenTheBossWinsTheLevel()
 	{
 		Play(5, 3);
 		Do("wait 2", "press Missilebuttondown", "wait 2.5");
@@ -123,7 +123,7 @@ public class FightTests
 	[Theory]
 	[InlineData(5, 2)]
 	[InlineData(10, 4)]
-	public void G7_EachBuildingLevelNeedsItsCountOfHits(int level, int missiles)
+	public void EachBuildingLevelNeedsItsCountOfHits(int level, int missiles)
 	{
 		Play(level, 4);
 		Do("wait 2");
@@ -137,7 +137,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G7_SecondMissileRunsItsOwnCycle()
+	public void SecondMissileRunsItsOwnCycle()
 	{
 		Play(3, 3);
 		Do("hold fire", "press Missile2buttondown");
@@ -155,7 +155,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G8_LockFacesTheTargetStrafesAndAHitReleasesIt()
+	public void LockFacesTheTargetStrafesAndAHitReleasesIt()
 	{
 		Play(3, 3);
 		Do("wait 2");
@@ -176,7 +176,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G9_CrouchBlocksMissilesAndJumpLiftsTheRobot()
+	public void CrouchBlocksMissilesAndJumpLiftsTheRobot()
 	{
 		Play(3, 3);
 		Do("press downfire");
@@ -193,7 +193,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G11_G12_EnemiesChaseForThreeSecondsAndOneTurnsIntoItsCar()
+	public void EnemiesChaseForThreeSecondsAndOneTurnsIntoItsCar()
 	{
 		Play(3, 3);
 		Do("stick 0.01 1", "wait 1.5");
@@ -218,7 +218,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G13_EnemyFireLowersTheBarAndFailsTheLevelPastEmpty()
+	public void EnemyFireLowersTheBarAndFailsTheLevelPastEmpty()
 	{
 		Play(3);
 		Do("stick 0.5 0.5", "wait 2", "stick 0 0", "wait 3");
@@ -229,7 +229,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G14_KillingTheLevelsEnemiesCompletesIt()
+	public void KillingTheLevelsEnemiesCompletesIt()
 	{
 		Play(3, 3);
 		Do("wait 2", "hold fire", "wait 1.8", "release fire");
@@ -242,7 +242,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G16_ReviveRefillsBothBodies()
+	public void ReviveRefillsBothBodies()
 	{
 		Play(3);
 		HZIncentivizedAd.SetAvailableForTest(true);
@@ -255,7 +255,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void G18_WeakRobotInstructionsFreezeTheLevelUntilOk()
+	public void WeakRobotInstructionsFreezeTheLevelUntilOk()
 	{
 		Play(5);
 		Assert.True(Shown("InstructionDialog"));

@@ -10,7 +10,7 @@ using static Game;
 public class GameplayTests
 {
 	[Fact]
-	public void G1_LevelOneDrivesTheSeparateCarWithCarControlsOnly()
+	public void LevelOneDrivesTheSeparateCarWithCarControlsOnly()
 	{
 		Play(1);
 		Assert.True(Shown("Drwaocar") && Shown("CarControls") && !Shown("RobotControls") && !Shown("shootbtnclicked"));
@@ -19,7 +19,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G1_LevelTwoStartsInTheRobotsCarWithTheTarget()
+	public void LevelTwoStartsInTheRobotsCarWithTheTarget()
 	{
 		Play(2, 3);
 		Assert.True(Shown("Car3") && Shown("ShootingTarget") && Shown("transformationcartoRobot") && !Shown("Drwaocar"));
@@ -29,7 +29,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G1_LaterLevelsStartAsTheRobotWithItsCarInTheSlot()
+	public void LaterLevelsStartAsTheRobotWithItsCarInTheSlot()
 	{
 		Play(3, 4);
 		Assert.True(Shown("Robot4") && Shown("RobotControls") && !Shown("Car4") && !Shown("CarControls"));
@@ -45,7 +45,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G2_RaceBrakeSteerAndReverseMoveTheCar()
+	public void RaceBrakeSteerAndReverseMoveTheCar()
 	{
 		Play(1);
 		Do("hold race", "wait 0.5", "release race", "hold brake", "wait 0.5");
@@ -62,7 +62,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G3_CarGunFlashesAndCountsTargetHits()
+	public void CarGunFlashesAndCountsTargetHits()
 	{
 		Play(2);
 		Do("press shootbtnclicked");
@@ -77,7 +77,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G3_CarGunDamagesAnEnemyInReach()
+	public void CarGunDamagesAnEnemyInReach()
 	{
 		Play(3);
 		Do("stick 0.01 1", "wait 0.5", "stick 0 0", "press shootbtnclicked");
@@ -85,7 +85,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G4_ParkingCompletesLevelOneAndUnlocksLevelTwo()
+	public void ParkingCompletesLevelOneAndUnlocksLevelTwo()
 	{
 		Play(1);
 		Do("hold race", "wait 2", "release race");
@@ -97,7 +97,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G4_WorkshopCompletesLevelTwoOnlyAfterTheTargetCount()
+	public void WorkshopCompletesLevelTwoOnlyAfterTheTargetCount()
 	{
 		Play(2);
 		Do("press transformationcartoRobot", "wait 3", "press transformrobot_tocar", "wait 3", "hold race", "wait 3", "release race");
@@ -113,7 +113,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G10_TransformSwapsRobotAndCarWithTheFade()
+	public void TransformSwapsRobotAndCarWithTheFade()
 	{
 		Play(3, 2);
 		Do("press transformrobot_tocar");
@@ -130,7 +130,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G10_LevelTwoTurnsTheCarIntoTheRobotOnce()
+	public void LevelTwoTurnsTheCarIntoTheRobotOnce()
 	{
 		Play(2);
 		Do("press transformationcartoRobot", "wait 1.8");
@@ -140,7 +140,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G15_LevelEndPaysUnlocksOnceAndDoublesOnlyWithAVideo()
+	public void LevelEndPaysUnlocksOnceAndDoublesOnlyWithAVideo()
 	{
 		Play(1);
 		PersistentData.reachedLevel = 3;
@@ -158,7 +158,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G15_RateUsAfterLevelsThreeAndSevenAndTheLastLevelDialog()
+	public void RateUsAfterLevelsThreeAndSevenAndTheLastLevelDialog()
 	{
 		Play(3);
 		LevelMngr.die_enemy = 3;
@@ -178,7 +178,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G17_PauseMenuFreezesResumesAndLeaves()
+	public void PauseMenuFreezesResumesAndLeaves()
 	{
 		Play(1);
 		Do("hold race", "press Pausebtnclick");
@@ -202,7 +202,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G19_GameManagerDialogsSwitchControlsAndPanels()
+	public void GameManagerDialogsSwitchControlsAndPanels()
 	{
 		Play(1);
 		Do("press PauseHandling Pause");
@@ -228,7 +228,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G19_WatchVideoWithoutAVideoShowsTheFailurePanel()
+	public void WatchVideoWithoutAVideoShowsTheFailurePanel()
 	{
 		Play(1);
 		Do("hold race", "wait 2", "release race", "press ActivePanel 3", "press ControlsHandling WatchVideo");
@@ -238,7 +238,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G20_MinimapPlacesAnItemWhereAClickHitsAndFlashesOnH()
+	public void MinimapPlacesAnItemWhereAClickHitsAndFlashesOnH()
 	{
 		Play(3);
 		var log = new StringWriter();
@@ -249,7 +249,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G1_SoundOffInTheMenuTurnsTheCarsAudioOff()
+	public void SoundOffInTheMenuTurnsTheCarsAudioOff()
 	{
 		Fresh();
 		Do("press soundbtnclick", "press Playbtnclick", "press Nextbtn", "press Nextbutton", "press Okbtn");

@@ -7,7 +7,7 @@ using static Game;
 public class MenuTests
 {
 	[Fact]
-	public void M1_PanelsSwitchAndExitQuits()
+	public void PanelsSwitchAndExitQuits()
 	{
 		Fresh();
 		Do("press Exit");
@@ -24,7 +24,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_MusicAndSoundAreStoredAndAppliedInLaterScenes()
+	public void MusicAndSoundAreStoredAndAppliedInLaterScenes()
 	{
 		Fresh();
 		Do("press musicbtnclick", "press soundbtnclick");
@@ -45,7 +45,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_StoreLinksOpenTheirUrls()
+	public void StoreLinksOpenTheirUrls()
 	{
 		Fresh();
 		Assert.Contains("OpenURL market://details?id=com.example.robotcar", Do("press Rateus"));
@@ -54,7 +54,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_PlayOpensTheShop()
+	public void PlayOpensTheShop()
 	{
 		Fresh();
 		Do("press Playbtnclick");
@@ -63,7 +63,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void S1_BrowsingShowsRobotPriceMissilesAndLock()
+	public void BrowsingShowsRobotPriceMissilesAndLock()
 	{
 		Fresh(1);
 		Do("press Robobtnpress 4", "wait 0.5");
@@ -82,7 +82,7 @@ public class MenuTests
 	[InlineData(2, 100000)]
 	[InlineData(3, 180000)]
 	[InlineData(4, 250000)]
-	public void S2_BuyingNeedsThePriceAndLowersTheCash(int robot, int price)
+	public void BuyingNeedsThePriceAndLowersTheCash(int robot, int price)
 	{
 		Fresh();
 		PlayerPrefs.SetInt("Cash", price - 1);
@@ -102,7 +102,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void S3_FreeCashNeedsACompletedVideo()
+	public void FreeCashNeedsACompletedVideo()
 	{
 		Fresh(1);
 		Do("press freeCash");
@@ -116,7 +116,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void S4_BackAndNextChangeScene()
+	public void BackAndNextChangeScene()
 	{
 		Fresh(1);
 		Do("press backbtn");
@@ -127,7 +127,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void L1_SlotsLockAndWrapAndOnlyUnlockedLevelsPlay()
+	public void SlotsLockAndWrapAndOnlyUnlockedLevelsPlay()
 	{
 		Fresh(2);
 		Assert.Equal(new[] { -600f, -300f, 0f, 300f, 600f }, new[] { 1, 2, 3, 4, 5 }.Select(i => Find("Slot" + i).transform.localPosition.x));
@@ -146,7 +146,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void L1_ReachedLevelUnlocksUpToItAndWrapsPastTwenty()
+	public void ReachedLevelUnlocksUpToItAndWrapsPastTwenty()
 	{
 		Fresh();
 		PersistentData.reachedLevel = 5;
@@ -163,7 +163,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void L2_CardsMoveBetweenTheSlotsAndKeepGoingPastTheLast()
+	public void CardsMoveBetweenTheSlotsAndKeepGoingPastTheLast()
 	{
 		Fresh(2);
 		Do("press right");
@@ -178,7 +178,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void L3_StripScrollsAndSwapsSpritesAtTheWrap()
+	public void StripScrollsAndSwapsSpritesAtTheWrap()
 	{
 		Fresh(2);
 		Do("press nextbtnpress");
@@ -195,7 +195,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void O1_ObjectiveStartsTheLevelAndUpgradeOpensTheShop()
+	public void ObjectiveStartsTheLevelAndUpgradeOpensTheShop()
 	{
 		Fresh(3);
 		Assert.Equal(Scenes.Objectives[0], Text("ObjectiveText"));
@@ -218,7 +218,7 @@ public class MenuTests
 	[InlineData(3, 10, false)]
 	[InlineData(3, 15, true)]
 	[InlineData(4, 19, false)]
-	public void O1_UpgradeIsAskedOnlyOfWeakRobots(int robot, int level, bool upgrade)
+	public void UpgradeIsAskedOnlyOfWeakRobots(int robot, int level, bool upgrade)
 	{
 		Fresh(3, robot, level);
 		Assert.Equal(upgrade, Shown("Upgratebtn"));
